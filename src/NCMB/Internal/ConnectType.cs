@@ -1,0 +1,10 @@
+namespace NCMB.Internal
+{
+	internal enum ConnectType
+	{
+		GET,
+		POST,
+		PUT,
+		DELETE
+	}
+}

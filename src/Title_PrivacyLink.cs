@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Title_PrivacyLink : MonoBehaviour {
+    Vector2 tp;
+    Collider2D col;
+
+	// Update is called once per frame
+	void Update () {
+        if (Input.GetMouseButtonDown(0))
+        {
+            tp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            col = Physics2D.OverlapPoint(tp);
+            if (col != null && col.gameObject == gameObject)
+            {
+                Application.OpenURL("https://studio.example/unity/privacy");
+            }
+        }
+	}
+}
