@@ -1,0 +1,16 @@
+/*
+ * Stand-in for the Unity engine's UI (UnityEngine.UI): the text members that the game's scripts
+ * call. Nothing is drawn.
+ */
+namespace UnityEngine.UI
+{
+    public class Text : MonoBehaviour
+    {
+        public string text = "";
+    }
+
+    public class InputField : MonoBehaviour
+    {
+        public string text = "";
+    }
+}
