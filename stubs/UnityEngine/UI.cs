@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Unity engine's UI (UnityEngine.UI): the text members that the game's scripts
- * call. Nothing is drawn.
+ * call, and a button's click handler, which the host runs. Nothing is drawn.
  */
 namespace UnityEngine.UI
 {
@@ -12,5 +12,10 @@ namespace UnityEngine.UI
     public class InputField : MonoBehaviour
     {
         public string text = "";
+    }
+
+    public class Button : MonoBehaviour
+    {
+        public System.Action onClick;
     }
 }
