@@ -20,12 +20,18 @@ public static class Scenes
         Resources.Add("Prefabs/CharChip", chip);
         chip.AddComponent<SpriteRenderer>();
         chip.AddComponent<CharChip>();
+        Prefab("Clash", "Untagged", 0.32f).AddComponent<Game_ClashCtrl>().Chr = Sprites("clash", 4);
+        Prefab("Money", "Money", 0.16f).AddComponent<GameII_MoneyCtrl>().Chr = Sprites("money", 2);
+        Prefab("Meteo", "Meteo", 0.24f).AddComponent<GameIII_MeteoCtrl>().Chr = Sprites("meteo", 2);
 
         Engine.AddScene("logo", Logo);
         Engine.AddScene("title", Title);
         Engine.AddScene("rankingi", Ranking);
         Engine.AddScene("rankingii", Ranking);
         Engine.AddScene("rankingiii", Ranking);
+        Engine.AddScene("gamei", GameI);
+        Engine.AddScene("gameii", GameII);
+        Engine.AddScene("gameiii", GameIII);
         Engine.AddScene("manual", Manual);
         Engine.AddScene("stest", STest);
         Engine.AddScene("submiti", Submit);
@@ -51,6 +57,41 @@ public static class Scenes
             Box(buttons[i], buttons[i], 0f, 0.8f - i * 0.32f, 1.28f);
         }
         Box("PrivacyLink", "Untagged", 1.6f, -1.3f, 0.8f).AddComponent<Title_PrivacyLink>();
+        Sound();
+        Fade();
+    }
+
+    // The player starts at the left edge, where GameI_MyCtrl stops it, and touches the ninja at
+    // x 0.96, where GameI_MyCtrl puts the clash.
+    private static void GameI()
+    {
+        Obj("backg", 0f, 0f, "gamei").AddComponent<GameI_FinishJudge>().ninjaChr = Sprites("ninja", 3);
+        ScoreAndCount();
+        Box("Ninja", "Ninja", 1.28f, 0f, 0.32f);
+        Box("My", "Untagged", -1.2f, 0f, 0.32f).AddComponent<GameI_MyCtrl>().Chr = Sprites("my", 3);
+        Sound();
+        Fade();
+    }
+
+    private static void GameII()
+    {
+        Obj("backg", 0f, 0f, "gameii").AddComponent<GameII_FinishJudge>();
+        ScoreAndCount();
+        Add<CharParent>("CharParent_TimerNC", 0.8f, 1.3f);
+        Add<CharParent>("CharParent_Timer", 1.2f, 1.3f);
+        Box("My", "Untagged", -1.52f, 0f, 0.32f).AddComponent<GameII_MyCtrl>().Chr = Sprites("my", 5);
+        Add<GameII_MoneyBorn>("MoneyBorn", 0f, 0f);
+        Sound();
+        Fade();
+    }
+
+    private static void GameIII()
+    {
+        Obj("backg", 0f, 0f, "gameiii").AddComponent<GameIII_FinishJudge>();
+        ScoreAndCount();
+        Obj("Life", 0.8f, 1.3f, "life");
+        Box("My", "Untagged", -1.52f, 0f, 0.32f).AddComponent<GameIII_MyCtrl>().Chr = Sprites("my", 5);
+        Add<GameIII_MeteoBorn>("MeteoBorn", 0f, 0f);
         Sound();
         Fade();
     }
@@ -137,6 +178,27 @@ public static class Scenes
         obj.tag = tag;
         obj.AddComponent<Collider2D>().size = new Vector2(width, 0.24f);
         return obj;
+    }
+
+    private static GameObject Prefab(string name, string tag, float width)
+    {
+        GameObject obj = Box(name, tag, 0f, 0f, width);
+        Resources.Add("Prefabs/" + name, obj);
+        return obj;
+    }
+
+    private static Sprite[] Sprites(string name, int count)
+    {
+        Sprite[] sprites = new Sprite[count];
+        for (int i = 0; i < count; i++) { sprites[i] = new Sprite(name + "_" + i); }
+        return sprites;
+    }
+
+    private static void ScoreAndCount()
+    {
+        Add<CharParent>("CharParent_ScoreNC", -2f, 1.3f);
+        Add<CharParent>("CharParent_Score", -1.5f, 1.3f);
+        Add<CharParent>("CharParent_CountD", 0f, 0f);
     }
 
     // The full-screen fade sprite, black until a fade-in.

@@ -71,9 +71,38 @@ namespace UnityEngine
 
     public static class Physics2D
     {
+        private static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
+
         public static Collider2D OverlapPoint(Vector2 point)
         {
             return Colliders().FirstOrDefault((col) => { return col.Holds(point, new Vector2(0f, 0f)); });
+        }
+
+        // Calls OnTriggerEnter2D on both sides of each pair of boxes that began to overlap.
+        internal static void Touch()
+        {
+            List<Collider2D> cols = Colliders();
+            HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
+            for (int i = 0; i < cols.Count; i++)
+            {
+                for (int j = i + 1; j < cols.Count; j++)
+                {
+                    if (!cols[i].Holds(cols[j].transform.position, cols[j].size)) { continue; }
+                    now.Add((cols[i], cols[j]));
+                    if (contacts.Contains((cols[i], cols[j]))) { continue; }
+                    Trigger(cols[i], cols[j]);
+                    Trigger(cols[j], cols[i]);
+                }
+            }
+            contacts = now;
+        }
+
+        private static void Trigger(Collider2D col, Collider2D other)
+        {
+            foreach (Component c in col.gameObject.components.ToArray())
+            {
+                if (c is MonoBehaviour b) { Engine.Send(b, "OnTriggerEnter2D", other); }
+            }
         }
 
         private static List<Collider2D> Colliders()

@@ -1,8 +1,8 @@
 /*
  * Stand-in for the Unity player's frame loop and scene loading (and Application,
  * SceneManagement). A frame calls Awake on new behaviours, Start before a behaviour's first
- * Update, runs the UI events, Update on every live behaviour, then the destroys and a scene
- * switch. The host registers a builder for each scene name.
+ * Update, runs the UI events, Update on every live behaviour, then the trigger contacts, the
+ * destroys and a scene switch. The host registers a builder for each scene name.
  */
 using System;
 using System.Collections.Generic;
@@ -62,6 +62,7 @@ namespace UnityEngine
             {
                 Send(b, "Update");
             }
+            Physics2D.Touch();
             foreach (GameObject obj in doomed)
             {
                 if (live.Contains(obj)) { Drop(obj); }
