@@ -56,17 +56,11 @@ namespace NCMB
             return rows.Select((row) => { return row.ToDictionary((f) => { return f.Key; }, (f) => { return Value(f.Value); }); }).ToList();
         }
 
+        // The callers store text and numbers.
         private static object Value(JsonElement e)
         {
-            switch (e.ValueKind)
-            {
-                case JsonValueKind.String: return e.GetString();
-                case JsonValueKind.Number: return e.TryGetInt64(out long l) ? (object)l : e.GetDouble();
-                case JsonValueKind.True: return true;
-                case JsonValueKind.False: return false;
-                case JsonValueKind.Null: return null;
-                default: return e.GetRawText();
-            }
+            if (e.ValueKind == JsonValueKind.String) { return e.GetString(); }
+            return e.TryGetInt64(out long l) ? (object)l : e.GetDouble();
         }
 
         private static string Folder()
