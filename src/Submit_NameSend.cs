@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class Submit_NameSend : MonoBehaviour
 {
     private bool submitf;
-    private string name;
+    private string playerName;
     private InputField nameIF;
     private Text yscoreT;
     private QuickRanking rankQR;
@@ -37,13 +37,13 @@ public class Submit_NameSend : MonoBehaviour
         if (!submitf)
         {
             submitf = true;
-            name = nameIF.text;
+            playerName = nameIF.text;
             if (SceneManager.GetActiveScene().name == "submiti") {
-                rankQR.SaveRanking(name, GameI_FinishJudge.score, null);
+                rankQR.SaveRanking(playerName, GameI_FinishJudge.score, null);
             } else if (SceneManager.GetActiveScene().name == "submitii") {
-                rankQR.SaveRanking(name, GameII_FinishJudge.score, null);
+                rankQR.SaveRanking(playerName, GameII_FinishJudge.score, null);
             } else {
-                rankQR.SaveRanking(name, GameIII_FinishJudge.score, null);
+                rankQR.SaveRanking(playerName, GameIII_FinishJudge.score, null);
             }
         }
     }
