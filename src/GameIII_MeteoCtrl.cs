@@ -13,11 +13,11 @@ public class GameIII_MeteoCtrl : MonoBehaviour
     private float mtvy;
     private int anit;
     public Sprite[] Chr;
-    private SpriteRenderer mnSR;
+    private SpriteRenderer mtSR;
 
     void Start()
     {
-        mnSR = GetComponent<SpriteRenderer>();
+        mtSR = GetComponent<SpriteRenderer>();
         mtx = this.transform.position.x * 100;
         mty = this.transform.position.y * 100;
         // The leftward speed is speedl plus 0 to speedr-1 quarter steps, so speedl 1 with speedr 3
@@ -29,7 +29,7 @@ public class GameIII_MeteoCtrl : MonoBehaviour
     void Update()
     {
         anit = (anit + 1) % 8;
-        mnSR.sprite = Chr[Mathf.FloorToInt(anit / 4)];
+        mtSR.sprite = Chr[Mathf.FloorToInt(anit / 4)];
 
         if (GameIII_FinishJudge.gamef == 1 || GameIII_FinishJudge.gamef == 2)
         {
